@@ -142,15 +142,15 @@ public class Items : MonoBehaviour
             }
             else if (i == nine)
             {
-                Instantiate(mouse1, EnemySpawn[i].position, Quaternion.identity);
+                Instantiate(mouse2, EnemySpawn[i].position, Quaternion.identity);
             }
             else if (i == ten)
             {
-                Instantiate(mouse1, EnemySpawn[i].position, Quaternion.identity);
+                Instantiate(mouse3, EnemySpawn[i].position, Quaternion.identity);
             }
             else if (i == eleven)
             {
-                Instantiate(mouse1, EnemySpawn[i].position, Quaternion.identity);
+                Instantiate(mouse4, EnemySpawn[i].position, Quaternion.identity);
             }
 
 
