@@ -86,7 +86,7 @@ public static class Level
         captions.text4 = Caption("Caption 4");
 
         pot = Make("FonduePot", -1.5f, 1, 1, 1, trigger: true);
-        pot.AddComponent<FonduePot>().inventory = Make("InventoryDisplay", 0, 0, prefab: true);
+        pot.AddComponent<FonduePot>().inventory = Make("InventoryDisplay", 0, 0, tag: "Inventory", prefab: true);
         water = Make("Water", 0, -40, 1000, 2, trigger: true);
         water.AddComponent<DeathTrigger>();
         Make("Life2", -8, 6, tag: "Life2");

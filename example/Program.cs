@@ -6,14 +6,11 @@ using UnityEngine.UI;
 
 public static class Program
 {
-    static GameObject s_Player;
-
     public static void Main()
     {
         UnityEngine.Random.InitState(1);
         Level.Load();
-        s_Player = Level.player;
-        var controller = s_Player.GetComponent<SimplePlatformController>();
+        var controller = Level.player.GetComponent<SimplePlatformController>();
         Engine.Frame();
         Console.WriteLine("caption: " + GameObject.FindGameObjectWithTag("Text").GetComponent<Text>().text);
         for (int click = 1; click <= 4; click++)
@@ -37,21 +34,27 @@ public static class Program
         int held = 0;
         foreach (var creature in GameObject.FindGameObjectsWithTag("Enemy"))
         {
-            s_Player.transform.position = creature.transform.position + new Vector3(0, 0.9f, 0);
-            Engine.Frame();
-            var item = GameObject.FindGameObjectWithTag("Collectible");
-            Console.WriteLine($"stomped {creature.name} at {creature.transform.position}, it dropped {item.name}");
-            s_Player.transform.position = item.transform.position;
-            Engine.Frame();
+            var item = Collect(creature);
             if (GameObject.FindGameObjectWithTag("Collectible") == null)
                 held++;
-            Console.WriteLine($"lives {controller.lives}, ingredients held {held}");
+            Console.WriteLine($"stomped {creature.name} at {creature.transform.position}, picked up {item.name}: lives {controller.lives}, ingredients held {held}");
         }
 
-        s_Player.transform.position = new Vector3(0, 1, 0);
+        Level.player.transform.position = new Vector3(0, 1, 0);
         Engine.Frame();
         var ending = GameObject.FindGameObjectWithTag("Finish");
         Console.WriteLine($"ending: {ending?.name} at {ending?.transform.position}, player stopped: {!controller.canMove}");
+    }
+
+    // Stomps the creature from just above, then steps onto the ingredient that it dropped.
+    public static GameObject Collect(GameObject creature)
+    {
+        Level.player.transform.position = creature.transform.position + new Vector3(0, 0.9f, 0);
+        Engine.Frame();
+        var item = GameObject.FindGameObjectWithTag("Collectible");
+        Level.player.transform.position = item.transform.position;
+        Engine.Frame();
+        return item;
     }
 
     // Holds the button for one frame.
@@ -64,6 +67,6 @@ public static class Program
 
     static void Report(string step)
     {
-        Console.WriteLine($"{step}: velocity {s_Player.GetComponent<Rigidbody2D>().velocity}, facing right {s_Player.GetComponent<SimplePlatformController>().facingRight}, scale x {s_Player.transform.localScale.x}");
+        Console.WriteLine($"{step}: velocity {Level.player.GetComponent<Rigidbody2D>().velocity}, facing right {Level.player.GetComponent<SimplePlatformController>().facingRight}, scale x {Level.player.transform.localScale.x}");
     }
 }

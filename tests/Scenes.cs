@@ -4,14 +4,50 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Loads a new scene made by build on the stand-in engine, with no input held.
+// Loads a new scene on the stand-in engine with no input held and runs its first frame; holds
+// buttons for some frames.
 static class Scenes
 {
-    public static void Load(Action build)
+    static int s_Count;
+
+    static void Clear()
     {
         Input.buttons.Clear();
         Input.axes.Clear();
         Time.timeScale = 1;
-        Engine.LoadScene(Engine.AddScene("Assets/Test.unity", build));
+    }
+
+    public static void Load(Action build)
+    {
+        Clear();
+        Engine.LoadScene(Engine.AddScene($"Assets/Test{s_Count++}.unity", build));
+        Engine.Frame();
+    }
+
+    // The example's level, seeded.
+    public static SimplePlatformController Level()
+    {
+        Clear();
+        UnityEngine.Random.InitState(1);
+        global::Level.Load();
+        Engine.Frame();
+        return global::Level.player.GetComponent<SimplePlatformController>();
+    }
+
+    public static void Hold(string button, int frames = 1)
+    {
+        Input.buttons.Add(button);
+        Engine.Frame(frames);
+        Input.buttons.Remove(button);
+    }
+
+    // The four clicks through the captions, which free the player.
+    public static void Free()
+    {
+        for (int click = 0; click < 4; click++)
+        {
+            Engine.Frame(50);
+            Hold("Fire1");
+        }
     }
 }
