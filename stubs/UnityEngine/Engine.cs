@@ -38,7 +38,7 @@ namespace UnityEngine
                 Load();
         }
 
-        internal static string Path(int index) => index < 0 ? null : scenes[index].path;
+        internal static string LoadedPath => scenes[loaded].path;
 
         internal static int IndexOf(string nameOrPath) =>
             scenes.FindIndex(s => s.path == nameOrPath || System.IO.Path.GetFileNameWithoutExtension(s.path) == nameOrPath);
@@ -201,7 +201,7 @@ namespace UnityEngine.SceneManagement
     {
         public static void LoadScene(string sceneName) => Engine.LoadScene(Engine.IndexOf(sceneName));
 
-        public static Scene GetSceneAt(int index) => new Scene { path = Engine.Path(Engine.loaded) };
+        public static Scene GetSceneAt(int index) => new Scene { path = Engine.LoadedPath };
     }
 }
 
