@@ -7,7 +7,7 @@ public static class Level
 {
     public const int Ground = 8;
     public static readonly string[] Ingredients = { "Garlic", "Tomato", "Potato", "Eggs", "Salt", "Sugar", "Herbs", "Pretzel", "Wine", "Bread", "Crackers" };
-    static readonly string[] Creatures = { "lizard1", "lizard2", "lizard3", "lizard4", "spider1", "spider2", "spider3", "mouse1", "mouse2", "mouse3", "mouse4" };
+    public static readonly string[] Creatures = { "lizard1", "lizard2", "lizard3", "lizard4", "spider1", "spider2", "spider3", "mouse1", "mouse2", "mouse3", "mouse4" };
     public static GameObject player, pot, water;
 
     // Registers the level as the first scene in build order and loads it.

@@ -15,8 +15,7 @@ public static class Program
         Console.WriteLine("caption: " + GameObject.FindGameObjectWithTag("Text").GetComponent<Text>().text);
         for (int click = 1; click <= 4; click++)
         {
-            Engine.Frame(50);
-            Press("Fire1");
+            Click();
             var caption = GameObject.FindGameObjectWithTag("Text");
             Console.WriteLine($"click {click}: caption {(caption == null ? "gone" : caption.GetComponent<Text>().text)}, player free: {controller.canMove}");
         }
@@ -57,11 +56,18 @@ public static class Program
         return item;
     }
 
-    // Holds the button for one frame.
-    static void Press(string button)
+    // Lets the 50 frames pass that MunsterText waits between clicks, then clicks Fire1.
+    public static void Click()
+    {
+        Engine.Frame(50);
+        Press("Fire1");
+    }
+
+    // Holds the button for some frames.
+    public static void Press(string button, int frames = 1)
     {
         Input.buttons.Add(button);
-        Engine.Frame();
+        Engine.Frame(frames);
         Input.buttons.Remove(button);
     }
 

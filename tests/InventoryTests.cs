@@ -4,7 +4,7 @@ using Xunit;
 
 public class InventoryTests
 {
-    static readonly string[] Names = { "Garlic", "Tomato", "Potato", "Eggs", "Salt", "Sugar", "Herbs", "Pretzel", "Wine", "Bread", "Crackers" };
+    static readonly string[] Names = Level.Ingredients;
     SimplePlatformController m_Player;
     readonly List<GameObject> m_Prefabs = new List<GameObject>();
 

@@ -17,8 +17,7 @@ public class CaptionTests
         {
             Assert.Equal(caption, Caption());
             Assert.False(m_Player.canMove);
-            Engine.Frame(50);
-            Scenes.Hold("Fire1");
+            Program.Click();
         }
         Assert.Null(Caption());
         Assert.True(m_Player.canMove);
@@ -28,7 +27,7 @@ public class CaptionTests
     public void Fire1HeldFor120FramesCountsThreeClicks()
     {
         Engine.Frame(50);
-        Scenes.Hold("Fire1", 120);
+        Program.Press("Fire1", 120);
         Assert.Equal("Caption 4", Caption());
         Assert.Single(GameObject.FindGameObjectsWithTag("Text"));
         Assert.False(m_Player.canMove);
@@ -79,7 +78,7 @@ public class JumpingTests
     public void JumpOnTheGroundPushesUpOnce()
     {
         Scenes.Free();
-        Scenes.Hold("Jump", 3);
+        Program.Press("Jump", 3);
         Assert.Equal(1000f * 0.02f, m_Player.GetComponent<Rigidbody2D>().velocity.y, 3);
         Assert.True(m_Player.GetComponent<Animator>().GetBool("Jump"));
     }
@@ -89,7 +88,7 @@ public class JumpingTests
     {
         Scenes.Free();
         m_Player.transform.position = new Vector3(0, 5, 0);
-        Scenes.Hold("Jump", 3);
+        Program.Press("Jump", 3);
         Assert.Equal(0f, m_Player.GetComponent<Rigidbody2D>().velocity.y);
     }
 }
@@ -284,7 +283,7 @@ public class FonduePotTests
     public void ThePlayerEnteringWithFire1ShowsTheInventory()
     {
         m_Player.transform.position = Level.pot.transform.position;
-        Scenes.Hold("Fire1");
+        Program.Press("Fire1");
         Assert.Equal(new Vector3(0.5f, 0.5f, 0), GameObject.FindGameObjectWithTag("Inventory").transform.position);
     }
 

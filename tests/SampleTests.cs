@@ -11,7 +11,7 @@ public class ItemsTests
     [Fact]
     public void TheElevenEnemiesTakeElevenDistinctSpawnPoints()
     {
-        var names = new[] { "lizard1", "lizard2", "lizard3", "lizard4", "spider1", "spider2", "spider3", "mouse1", "mouse2", "mouse3", "mouse4" };
+        var names = Level.Creatures;
         Scenes.Load(() =>
         {
             var items = new GameObject("Items").AddComponent<Items>();
@@ -144,7 +144,7 @@ public class PlaceTargetWithMouseTests
     void ClickAt(float x, float y)
     {
         Input.mousePosition = new Vector3(x, y, 0);
-        Scenes.Hold("mouse 0");
+        Program.Press("mouse 0");
     }
 
     [Fact]

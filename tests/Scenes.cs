@@ -4,8 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Loads a new scene on the stand-in engine with no input held and runs its first frame; holds
-// buttons for some frames.
+// Loads a new scene on the stand-in engine with no input held and runs its first frame.
 static class Scenes
 {
     static int s_Count;
@@ -34,20 +33,10 @@ static class Scenes
         return global::Level.player.GetComponent<SimplePlatformController>();
     }
 
-    public static void Hold(string button, int frames = 1)
-    {
-        Input.buttons.Add(button);
-        Engine.Frame(frames);
-        Input.buttons.Remove(button);
-    }
-
     // The four clicks through the captions, which free the player.
     public static void Free()
     {
         for (int click = 0; click < 4; click++)
-        {
-            Engine.Frame(50);
-            Hold("Fire1");
-        }
+            Program.Click();
     }
 }
