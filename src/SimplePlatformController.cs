@@ -72,9 +72,9 @@ public class SimplePlatformController : MonoBehaviour {
 			if (Mathf.Abs(rb2d.velocity.x) > maxSpeed)
 				rb2d.velocity = new Vector2 (Mathf.Sign (rb2d.velocity.x) * maxSpeed, rb2d.velocity.y);
 			
-			if (h < 0 && !facingRight)
+			if (h > 0 && !facingRight)
 				Flip ();
-			else if (h > 0 && facingRight)
+			else if (h < 0 && facingRight)
 				Flip ();
 			
 			if (jump) { 
@@ -143,8 +143,9 @@ public class SimplePlatformController : MonoBehaviour {
 			Debug.Log ("GOT THE THINGS");
 			float xPosition = transform.position [0];
 			// This is checked every frame from Update once the inventory is full. The final
-			// character appears at a fixed point while x is within 1 unit of the origin.
-			if (xPosition >= -1 && xPosition <= 1) {
+			// character appears once at a fixed point when x is within 1 unit of the origin, and
+			// stopMoving keeps it from appearing again.
+			if (canMove && xPosition >= -1 && xPosition <= 1) {
 				Debug.Log("In position");
 				stopMoving();
 

@@ -52,13 +52,14 @@ public class WalkingTests
         Walk(1);
         Assert.Equal(5f, Body.velocity.x);
         Assert.Equal(1f, m_Player.GetComponent<Animator>().GetFloat("Speed"));
-        float scale = m_Player.transform.localScale.x;
         Walk(1);
         Assert.Equal(5f, Body.velocity.x);
-        Assert.Equal(scale, m_Player.transform.localScale.x);
+        Assert.True(m_Player.facingRight);
+        Assert.Equal(1f, m_Player.transform.localScale.x);
         Walk(-1);
         Assert.Equal(5f - 365f * 0.02f, Body.velocity.x, 3);
-        Assert.Equal(-scale, m_Player.transform.localScale.x);
+        Assert.False(m_Player.facingRight);
+        Assert.Equal(-1f, m_Player.transform.localScale.x);
     }
 
     [Fact]
@@ -200,6 +201,8 @@ public class EndingTests
         Assert.True(m_Player.inventoryFull);
         Assert.False(m_Player.canMove);
         Assert.Equal(new Vector3(0.14f, 3.91f, 0), GameObject.FindGameObjectWithTag("Finish").transform.position);
+        Engine.Frame();
+        Assert.Single(GameObject.FindGameObjectsWithTag("Finish"));
     }
 
     [Fact]
